@@ -146,6 +146,13 @@ public class loadnext: MonoBehaviour {
     /// the type name, counthit is static and keeps its value across the scene change, so the new
     /// level starts with this throw allowance.
     /// </summary>
+    public void loadone()
+    {
+		AdsManager.Instance.ShowInterstitial ();
+		AdsManager.Instance.HideBanner ();
+		throwball4.counthit = 0;
+		Application.LoadLevel("level1");
+    }
     public void loadtwo()
     {
 		// Only this loader turns on the loading overlay; the others go straight to the ad and the

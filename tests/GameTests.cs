@@ -82,6 +82,14 @@ public class GameTests
         Assert.Equal(0, throwball4.counthit);
     }
 
+    [Fact]
+    public void LevelOneButtonStartsFromNothingWhateverScoreWasCarried()
+    {
+        throwball4.counthit = 500;
+        Play("mainmenu", "click loadone");
+        AssertWon("level1", "Score:0");
+    }
+
     // Job 3
     [Fact]
     public void LevelStartShowsTheCarriedScoreWithPanelsHiddenAndTimeRunning()
