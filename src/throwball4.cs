@@ -1058,7 +1058,8 @@ public class throwball4 : MonoBehaviour
                 this.bottle4.GetComponent<BoxCollider>().enabled = false;
             }
         }
-        // Same timing as the group above, with its own pairing of animators and colliders.
+        // Same timing as the group above, with the bottles in order 1 to 5; each again starts its
+        // Animator and loses its collider together.
         if (this.istime7)
         {
             if (this.count <= 10f)
@@ -1074,17 +1075,17 @@ public class throwball4 : MonoBehaviour
             if (this.count <= 6f)
             {
                 this.bottle3.GetComponent<Animator>().enabled = true;
-                this.bottle5.GetComponent<BoxCollider>().enabled = false;
+                this.bottle3.GetComponent<BoxCollider>().enabled = false;
             }
             if (this.count <= 4f)
             {
                 this.bottle4.GetComponent<Animator>().enabled = true;
-                this.bottle3.GetComponent<BoxCollider>().enabled = false;
+                this.bottle4.GetComponent<BoxCollider>().enabled = false;
             }
             if (this.count <= 2f)
             {
                 this.bottle5.GetComponent<Animator>().enabled = true;
-                this.bottle4.GetComponent<BoxCollider>().enabled = false;
+                this.bottle5.GetComponent<BoxCollider>().enabled = false;
             }
         }
         // Shields drop at fixed score totals. Because the score is cumulative, these values only

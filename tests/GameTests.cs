@@ -213,6 +213,17 @@ public class GameTests
         Assert.True(Find("gameover").activeSelf);
     }
 
+    [Fact]
+    public void LateFadingBottlesLoseTheirOwnColliders()
+    {
+        throwball4.counthit = 970;
+        Play("level27", "wait 9.1");
+        Assert.True(Find("3").GetComponent<Animator>().enabled);
+        Assert.False(Find("3").GetComponent<BoxCollider>().enabled);
+        Assert.False(Find("5").GetComponent<Animator>().enabled);
+        Assert.True(Find("5").GetComponent<BoxCollider>().enabled);
+    }
+
     // Job 10
     [Fact]
     public void ShieldDropsAtItsScoreAndSendsTheBallBackToSpawn()
