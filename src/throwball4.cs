@@ -126,10 +126,7 @@ public class throwball4 : MonoBehaviour
         this.highscores = PlayerPrefs.GetInt("highscore", 0);
         // Shows the carried-over score, since counthit is not reset on a scene load.
         this.obj.text = "Score:" + throwball4.counthit.ToString();
-        this.w = LayerMask.GetMask(new string[]
-        {
-            "Water"
-        });
+        this.w = LayerMask.GetMask("Water");
         this.gameover.SetActive(false);
         if (Application.loadedLevelName == "level16")
         {
