@@ -99,10 +99,10 @@ public class throwball4 : MonoBehaviour
     /// Layer mask used to pick the ball on touch. Only colliders on the "Water" layer can be
     /// grabbed.
     /// </summary>
-    private int w;
+    private int ballLayerMask;
     public int highscores;
-    private Vector3 p1;
-    private Vector3 p2;
+    private Vector3 touchStartWorld;
+    private Vector3 touchEndWorld;
     private GameObject instcube;
     /// <summary>
     /// Shared guard for the interstitial ad. At most one ad is shown per scene load from time-up,
@@ -126,7 +126,7 @@ public class throwball4 : MonoBehaviour
         this.highscores = PlayerPrefs.GetInt("highscore", 0);
         // Shows the carried-over score, since counthit is not reset on a scene load.
         this.obj.text = "Score:" + throwball4.counthit.ToString();
-        this.w = LayerMask.GetMask("Water");
+        this.ballLayerMask = LayerMask.GetMask("Water");
         this.gameover.SetActive(false);
         if (Application.loadedLevelName == "level16")
         {
@@ -1103,7 +1103,7 @@ public class throwball4 : MonoBehaviour
         if (Input.GetButtonDown("Fire1"))
         {
             Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
-            if (Physics.Raycast(ray, out this.hit, float.PositiveInfinity, this.w))
+            if (Physics.Raycast(ray, out this.hit, float.PositiveInfinity, this.ballLayerMask))
             {
                 this.CurrentPlayer = this.hit.collider.gameObject;
                 this.touched = true;
@@ -1254,12 +1254,12 @@ public class throwball4 : MonoBehaviour
             // points. Their z difference is overwritten below anyway.
             this.touchStart.z = Camera.main.nearClipPlane - 0.1f;
             this.touchEnd.z = Camera.main.nearClipPlane - 0.08f;
-            this.p1 = Camera.main.ScreenToWorldPoint(this.touchStart);
-            this.p2 = Camera.main.ScreenToWorldPoint(this.touchEnd);
-            Vector3 a = this.p2 - this.p1;
-            a.y = 0.07f;
-            a.z = -0.15f;
-            base.rigidbody.AddForce(a * 80f, ForceMode.Impulse);
+            this.touchStartWorld = Camera.main.ScreenToWorldPoint(this.touchStart);
+            this.touchEndWorld = Camera.main.ScreenToWorldPoint(this.touchEnd);
+            Vector3 direction = this.touchEndWorld - this.touchStartWorld;
+            direction.y = 0.07f;
+            direction.z = -0.15f;
+            base.rigidbody.AddForce(direction * 80f, ForceMode.Impulse);
             // Fixed spin about x is added on every throw, whatever the drag was.
             base.rigidbody.AddTorque(10000f, 0f, 0f);
         }
