@@ -142,9 +142,9 @@ public class loadnext: MonoBehaviour {
 	
 	}
     /// <summary>
-    /// Each loader sets throwball4.counthit before loading the scene. Because it is reached through
-    /// the type name, counthit is static and keeps its value across the scene change, so the new
-    /// level starts with this throw allowance.
+    /// Each loader sets throwball4.counthit, the running score, before loading the scene. Because it
+    /// is reached through the type name, counthit is static and keeps its value across the scene
+    /// change, so the new level starts from this score.
     /// </summary>
     public void loadone()
     {
@@ -160,8 +160,8 @@ public class loadnext: MonoBehaviour {
 		loading.SetActive (true);
 		AdsManager.Instance.ShowInterstitial ();
 		AdsManager.Instance.HideBanner ();
-		// The allowance grows with level number, from 30 for level 2 up to 1060 for level 30. The
-		// step is uneven, for example +40 from level 3 to 4 but +10 from level 22 to 23.
+		// The starting score grows with level number, from 30 for level 2 up to 1060 for level
+		// 30. The step is uneven, for example +40 from level 3 to 4 but +10 from level 22 to 23.
 		throwball4.counthit = 30;
         // The scene name must match a scene added to the build settings, or the load fails.
         Application.LoadLevel("level2");

@@ -239,9 +239,9 @@ public class throwball4 : MonoBehaviour
         if (Application.loadedLevelName == "level1")
         {
             throwball4.onRestartwin = 0;
-            // This block keeps running every frame while the score stays at the target. isAudio
-            // keeps the sound to one play, but Invoke is queued again each frame until time stops;
-            // the ad guard in loadpanel limits the ad to one showing.
+            // The win hides CurrentPlayer, the ball this script sits on, so Update stops after this
+            // frame and loadpanel is queued once; the ad guard in loadpanel keeps the ad to one
+            // showing per level.
             if (throwball4.counthit == 30)
             {
                 throwball4.onRestartScore = throwball4.counthit;
@@ -1265,8 +1265,8 @@ public class throwball4 : MonoBehaviour
         }
     }
     /// <summary>
-    /// Runs 2 seconds after a win. It may run several times, because the win block queues it every
-    /// frame until time is frozen.
+    /// Runs 2 seconds after a win: the level's one guarded ad, the saved unlock, the level panel,
+    /// and time frozen.
     /// </summary>
     public void loadpanel()
     {
