@@ -190,7 +190,7 @@ public static class Host
     {
         loadnext menu = Make("menu").AddComponent<loadnext>();
         Set(menu, "loading", Make("loading", active: false));
-        for (int n = 1; n <= 30; n++)
+        for (int n = 1; n <= loaders.Length; n++)
         {
             GameObject button = Make("button" + n);
             Wire(button, menu, loaders[n - 1], n == 1 ? null : Set(menu, "lock" + n, Make("lock" + n)));
@@ -267,7 +267,7 @@ public static class Host
         Wire(game.pause, game, "pausee");
         Wire(game.resume, game, "Resumee");
         // The level panel's buttons: the next level's loader, and the ways back.
-        if (level < 30)
+        if (level < loaders.Length)
         {
             Wire(Make("next"), game, loaders[level]);
         }

@@ -92,7 +92,7 @@ namespace UnityEngine
 
         static void Send(GameObject to, string message, GameObject other)
         {
-            object about = message == "OnTriggerEnter" ? (object)other.GetComponent<Collider>() : new Collision(other);
+            object about = message == "OnTriggerEnter" ? other.GetComponent<Collider>() : new Collision(other);
             foreach (MonoBehaviour script in to.components.OfType<MonoBehaviour>().ToList())
             {
                 Call(script, message, about);
