@@ -48,7 +48,6 @@ public class GameTests
         Assert.Equal(score, Score);
     }
 
-    // Job 1
     [Fact]
     public void MenuHidesTheLocksUpToTheSavedUnlock()
     {
@@ -58,7 +57,6 @@ public class GameTests
         Assert.All(new[] { 6, 30 }, n => Assert.True(Find("lock" + n).activeSelf));
     }
 
-    // Job 2
     [Fact]
     public void MenuButtonStartsItsLevelWithItsScoreAfterAnAd()
     {
@@ -90,7 +88,6 @@ public class GameTests
         AssertWon("level1", "Score:0");
     }
 
-    // Job 3
     [Fact]
     public void LevelStartShowsTheCarriedScoreWithPanelsHiddenAndTimeRunning()
     {
@@ -103,7 +100,6 @@ public class GameTests
         Assert.True(Find("pause").activeSelf);
     }
 
-    // Job 4
     [Fact]
     public void DragFromTheBallThrowsIt()
     {
@@ -120,7 +116,6 @@ public class GameTests
         Assert.Equal(new Vector3(), Find("Ball").GetComponent<Rigidbody>().velocity);
     }
 
-    // Job 5
     [Fact]
     public void HittingABottleScoresTenAndBreaksIt()
     {
@@ -131,7 +126,6 @@ public class GameTests
         Assert.True(Find("glass1").activeSelf);
     }
 
-    // Job 6
     [Fact]
     public void ReachingTheTargetWinsThenShowsThePanelAndSavesTheUnlock()
     {
@@ -155,7 +149,6 @@ public class GameTests
         Assert.Equal(2, Lines("ad interstitial"));
     }
 
-    // Job 7
     [Fact]
     public void HighscoreKeepsTheBestScore()
     {
@@ -166,7 +159,6 @@ public class GameTests
         Assert.Equal(20, PlayerPrefs.GetInt("highscore"));
     }
 
-    // Job 8
     [Fact]
     public void CountdownRunsOutIntoGameOver()
     {
@@ -181,7 +173,6 @@ public class GameTests
         Assert.Equal(1, Lines("ad interstitial"));
     }
 
-    // Job 9
     [Fact]
     public void TimedLevelHidesBottlesAndMovesTheArrowOnSchedule()
     {
@@ -224,7 +215,6 @@ public class GameTests
         Assert.True(Find("5").GetComponent<BoxCollider>().enabled);
     }
 
-    // Job 10
     [Fact]
     public void ShieldDropsAtItsScoreAndSendsTheBallBackToSpawn()
     {
@@ -238,7 +228,6 @@ public class GameTests
         Assert.Equal(1, Lines("sound shieldbreak"));
     }
 
-    // Job 11
     [Fact]
     public void BombEndsTheGameThenFreezesTimeAfterAnAd()
     {
@@ -274,7 +263,6 @@ public class GameTests
         Assert.All(new[] { "Bomb1", "Bomb2", "Bomb3" }, n => Assert.False(Find(n).GetComponent<BoxCollider>().enabled));
     }
 
-    // Job 12
     [Fact]
     public void PauseFreezesTimeAndResumeRestartsIt()
     {
@@ -289,7 +277,6 @@ public class GameTests
         Assert.True(Find("pause").activeSelf);
     }
 
-    // Job 13
     [Fact]
     public void LevelPanelButtonsReplayGoOnAndLeave()
     {
@@ -314,7 +301,6 @@ public class GameTests
         Assert.Equal(1f, Time.timeScale);
     }
 
-    // Job 14
     [Fact]
     public void CubeSpawnsAStoneAndBreaksWhatLeavesIt()
     {
@@ -328,7 +314,6 @@ public class GameTests
         Assert.False(Find("img").activeSelf);
     }
 
-    // Job 15
     [Fact]
     public void MenuAdButtonsPrintAndStackInterstitialCopies()
     {
